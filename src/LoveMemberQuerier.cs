@@ -16,7 +16,7 @@ namespace Melvito.Baihe.Jiaoyou.BLL
                     return;
                 loveMember.SendUser = Globals.BLoginUser.UserName;
                 loveMember.SendTime = DateTime.Now;
-                entities.LoveMember.AddObject(loveMember);
+                entities.LoveMember.Add(loveMember);
                 entities.SaveChanges();
             }
         }

@@ -1,0 +1,9 @@
+namespace Melvito.Baihe.Jiaoyou.BLL.GroupSend
+{
+    public enum SendAllCompletedState
+    {
+        Completed,
+        Cancelled,
+        Failed
+    }
+}
