@@ -17,9 +17,9 @@ namespace Melvito.Baihe.Jiaoyou.BLL
                 AvatarUrl = Regex.Match(html, @"oppMainPhoto = ""(.+?)"";", RegexOptions.Singleline).Result("$1"),
                 Gender = html.Contains("的他") ? 1 : 0,
                 Location = Regex.Match(html, @"来自 (.+?) ", RegexOptions.Singleline).Result("$1"),
-                Age = int.Parse(Regex.Match(html, @"([0-9]+)岁的", RegexOptions.Singleline).Result("$1")),
-                LocationCode = Regex.Match(html, @"var destCity = """"\+([0-9]+);", RegexOptions.Singleline).Result("$1"),
-                Education = Regex.Match(html, @"学历：\<\/strong\>(.+?)\<", RegexOptions.Singleline).Result("$1"),
+                Age = int.TryParse(Regex.Match(html, @"([0-9]+)岁的", RegexOptions.Singleline).Groups[1].Value, out int age) ? age : 0,
+                LocationCode = Regex.Match(html, @"var destCity = """"\+([0-9]+);", RegexOptions.Singleline).Groups[1].Value,
+                Education = Regex.Match(html, @"学历：\<\/strong\>(.+?)\<", RegexOptions.Singleline).Groups[1].Value,
             };
             return loveMember;
         }

@@ -48,7 +48,7 @@ namespace Melvito.Baihe.Jiaoyou.Tests
         public void GetsMemberProfileFromSite()
         {
             string membersFile = Path.GetTempFileName();
-            File.WriteAllLines(membersFile, new[] { "7,张伟,http://p/7.jpg,1,北京,32,8611,本科", "8,李娜,http://p/8.jpg,0,上海,28,8631,硕士" });
+            File.WriteAllLines(membersFile, new[] { "7,张伟,http://p/7.jpg,1,北京,32,8611,本科", "8,李娜,http://p/8.jpg,0,上海,28,8631,硕士", "9,王芳,http://p/9.jpg,0,广州,26,,硕士" });
             BaiheSite.Start("18931", membersFile);
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:18931");
             foreach (string[] m in File.ReadAllLines(membersFile).Select(line => line.Split(',')))

@@ -5,6 +5,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 namespace Melvito.Baihe.Jiaoyou.BLL.Users
 {
     public class UserOperator
@@ -25,7 +26,7 @@ namespace Melvito.Baihe.Jiaoyou.BLL.Users
                     return user;
 
                 //登录
-                string loginData = "user=" + userName + "&pass=" + password + "&backurl=&submit=";
+                string loginData = "user=" + HttpUtility.UrlEncode(userName, Encoding.GetEncoding("gb2312")) + "&pass=" + HttpUtility.UrlEncode(password, Encoding.GetEncoding("gb2312")) + "&backurl=&submit=";
                 string htmlResults = WebClient.Post("http://3g.baihe.com/login.php?action=submit", loginData, Encoding.GetEncoding("gb2312"), Globals.LoginCookie);
                 if (htmlResults.Contains("登录成功"))
                 {
