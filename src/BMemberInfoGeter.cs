@@ -10,7 +10,7 @@ namespace Melvito.Baihe.Jiaoyou.BLL
         public static LoveMember Get(string memberID, System.Net.CookieContainer loginCookie)
         {
             string html = WebClient.Get("http://profile.baihe.com/new/BasicInfo.action?oppId=" + memberID, Encoding.GetEncoding("gb2312"), loginCookie);
-            LoveMember loveMember = new LoveMember()
+            return new LoveMember()
             {
                 MemberID = memberID,
                 NickName = Regex.Match(html, "userNameStrong\">(.+?)</strong>", RegexOptions.Singleline).Result("$1"),
@@ -21,7 +21,6 @@ namespace Melvito.Baihe.Jiaoyou.BLL
                 LocationCode = Regex.Match(html, @"var destCity = """"\+([0-9]+);", RegexOptions.Singleline).Groups[1].Value,
                 Education = Regex.Match(html, @"学历：\<\/strong\>(.+?)\<", RegexOptions.Singleline).Groups[1].Value,
             };
-            return loveMember;
         }
     }
 }
